@@ -337,7 +337,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
         {
             _rigid.AddForce(_BulletdirRot.transform.right * thrust);
             moneys = 0;
-            UIManager.Instance.OpenShop(moneys);
+            UIManager.Instance.OpenShop1(moneys);
         }
         // The launch pad pushes straight up along local y, no matter which way the player faces.
         if (other.tag == "Jumper")

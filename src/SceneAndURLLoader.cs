@@ -3,17 +3,17 @@ using UnityEngine.SceneManagement;
 
 public class SceneAndURLLoader : MonoBehaviour
 {
-    private PauseMenu m_PauseMenu;
+    private Pausemenu m_PauseMenu;
 
     private void Awake()
     {
-        // PauseMenu must be on this object or a child, because SceneLoad closes it before loading.
-        m_PauseMenu = GetComponentInChildren<PauseMenu>();
+        // Pausemenu must be on this object or a child, because SceneLoad closes it before loading.
+        m_PauseMenu = GetComponentInChildren<Pausemenu>();
     }
 
     public void SceneLoad (string sceneName)
     {
-        m_PauseMenu.MenuOff();
+        m_PauseMenu.Resume();
         SceneManager.LoadScene( sceneName );
     }
 
