@@ -83,7 +83,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     bool engine = t.Assembly == typeof(Object).Assembly;
-                    if (f.IsNotSerialized || !engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)
+                    if (f.Attributes.HasFlag(FieldAttributes.NotSerialized) || !engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)
                         continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
