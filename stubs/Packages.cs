@@ -87,7 +87,11 @@ namespace com.apptutti.sdk
 
         public bool IsAdsEnabled() => adsEnabled;
         public bool ShouldUseSDKExit() => sdkExit;
-        public void Exit() => Application.Quit();
+        public void Exit()
+        {
+            Debug.Log("SDK: exit");
+            Application.Quit();
+        }
         public void MoreGame() => Debug.Log("SDK: more games page");
         public void InterstitialAd() => Debug.Log("SDK: interstitial shown");
 
