@@ -182,10 +182,11 @@ public class Arena
         Host.Set(player, "IceWeapon", Weapon("IceWeapon"));
         Host.Set(player, "_shield", Weapon("Shield"));
         Host.Set(player, "BarLife", Weapon("BarLife", true));
-        Host.Set(player, "_Bulletdir", Make("BulletDir" + side, Vector3.zero));
-        GameObject dirRot = Make("BulletDirRot" + side, Vector3.zero);
-        dirRot.transform.Rotate(0, 180, 0);
-        Host.Set(player, "_BulletdirRot", dirRot);
+        // A special shot pushes its target away from the shooter: the plain one is fired facing left.
+        GameObject dir = Make("BulletDir" + side, Vector3.zero);
+        dir.transform.Rotate(0, 180, 0);
+        Host.Set(player, "_Bulletdir", dir);
+        Host.Set(player, "_BulletdirRot", Make("BulletDirRot" + side, Vector3.zero));
 
         bool beta = typeof(T) == typeof(PlayerBeta);
         Host.Set(player, "_bulletPrefab", beta ? Shot<BulletBase>("Bullet" + side).gameObject : Shot<BulletBase2>("Bullet" + side).gameObject);

@@ -147,7 +147,7 @@ public class PowerupShopTests
             Host.Run(0.5f);
             Assert.Equal(0, player.moneys);
             Assert.Equal(Coins(0), text.text);
-            Assert.NotEqual(home.x, player.transform.position.x);
+            Assert.True(beta ? player.transform.position.x > home.x : player.transform.position.x < home.x);
         }
     }
 }
