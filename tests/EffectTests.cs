@@ -5,25 +5,23 @@ using Xunit;
 /// <summary>J13 effects and J15 the lone player and its weapon.</summary>
 public class EffectTests
 {
-    static T Scene<T>(string name) where T : MonoBehaviour => Arena.Make(name, Vector3.zero).AddComponent<T>();
-
     [Fact]
     public void TexturesAdvanceAndWrapObjectsSpinAndDriftAndOneShotsGo()
     {
         Host.Reset();
-        var animated = Scene<AnimatedTexture>("Animated");
+        var animated = MenuTests.Scene<AnimatedTexture>("Animated");
         animated.gameObject.AddComponent<MeshRenderer>().sharedMaterial = new Material();
         animated.fps = 10;
         animated.frames = new[] { new Texture2D(), new Texture2D(), new Texture2D() };
-        Scene<CFX_AutoRotate>("Spin").rotation = new Vector3(0, 0, 90);
-        var drift = Scene<CFX_Demo_RandomDirectionTranslate>("Drift");
+        MenuTests.Scene<CFX_AutoRotate>("Spin").rotation = new Vector3(0, 0, 90);
+        var drift = MenuTests.Scene<CFX_Demo_RandomDirectionTranslate>("Drift");
         drift.baseDir = Vector3.right;
         drift.axis = Vector3.zero;
         drift.gravity = true;
-        Scene<CFX_Demo_RandomDirectionTranslate>("Forward");
-        Scene<MoneySound>("MoneySound");
-        Scene<SoundMisle>("SoundMisle");
-        Scene<deatheffectplayer>("DeathEffect");
+        MenuTests.Scene<CFX_Demo_RandomDirectionTranslate>("Forward");
+        MenuTests.Scene<MoneySound>("MoneySound");
+        MenuTests.Scene<SoundMisle>("SoundMisle");
+        MenuTests.Scene<deatheffectplayer>("DeathEffect");
 
         Texture2D Shown() => animated.GetComponent<MeshRenderer>().sharedMaterial.GetTexture("_MainTex");
         Host.Frame();
@@ -62,7 +60,7 @@ public class EffectTests
         player.firePoint = Arena.Make("FirePoint", new Vector3(0.8f, 1, 0), o.transform).transform;
         player.bulletPrefab = Host.Prefab("Bullet");
         player.bulletPrefab.tag = "Bullet";
-        var weapon = Scene<Weapon>("Weapon");
+        var weapon = MenuTests.Scene<Weapon>("Weapon");
         weapon.firepoint = player.firePoint;
         weapon.bulletPrefab = player.bulletPrefab;
         Rigidbody2D body = o.GetComponent<Rigidbody2D>();

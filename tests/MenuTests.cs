@@ -18,7 +18,7 @@ public class MenuTests
         return log.ToString();
     }
 
-    static T Scene<T>(string name) where T : MonoBehaviour => Arena.Make(name, Vector3.zero).AddComponent<T>();
+    internal static T Scene<T>(string name) where T : MonoBehaviour => Arena.Make(name, Vector3.zero).AddComponent<T>();
 
     static AudioSource Music()
     {
