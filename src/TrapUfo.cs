@@ -15,6 +15,7 @@ public class TrapUfo : MonoBehaviour, IDamageable
     void Start()
     {
         StartCoroutine(DamagelineRoutine());
+        StartCoroutine(LifeRoutine());
         Health = 5;
     }
 

@@ -250,6 +250,7 @@ public class EnemyHazardTests
         Manager<StaticDamageChanging>().damageline = W("ChangingLine");
         TrapUfo ufo = Manager<TrapUfo>();
         ufo.damageline = W("UfoLine", true, ufo.transform);
+        watched.Add(ufo.gameObject);
         AtomBall atom = Manager<AtomBall>();
         atom.damageline = W("AtomLine", true, atom.transform);
         watched.Add(atom.gameObject);
@@ -288,6 +289,7 @@ Ice 5< 10> 15< 20>
 Mine 5 6.5 11.5 13
 MoneyTrap 2 4 6 8
 MoneyTrap2 2 4 6 8
+TrapUfo 15
 Turret 8
 TurretGrenade 14< 14> 20< 20>
 UfoLine 0 0.4 0.8 1.2
