@@ -9,8 +9,8 @@ public class Pausemenu : MonoBehaviour
 {
 
     /// <summary>
-    /// Static, so it is shared by every instance and kept across scene loads. Only Pause and Resume
-    /// change it.
+    /// Static, so it is shared by every instance and kept across scene loads. Pause sets it; Resume,
+    /// LoadMenu, Maps and MapsSpecial clear it.
     /// </summary>
     public static bool GameIsPaused = false;
 
@@ -90,6 +90,9 @@ public class Pausemenu : MonoBehaviour
 
         // Resume the game.
         Time.timeScale = 1f;
+
+        // It returns that the game isn't paused.
+        GameIsPaused = false;
     }
 
     /// <summary>
@@ -105,6 +108,9 @@ public class Pausemenu : MonoBehaviour
 
         // Resume the game.
         Time.timeScale = 1f;
+
+        // It returns that the game isn't paused.
+        GameIsPaused = false;
     }
 
     /// <summary>
@@ -120,6 +126,9 @@ public class Pausemenu : MonoBehaviour
 
         // Resume the game.
         Time.timeScale = 1f;
+
+        // It returns that the game isn't paused.
+        GameIsPaused = false;
     }
 
 

@@ -199,30 +199,38 @@ public class MenuTests
     {
         Host.Reset();
         AudioSource music = Music();
-        var pause = Scene<Pausemenu>("Canvas");
-        pause.pauseMenu = Arena.Hidden("PauseMenu");
-        pause.buttonpause = Arena.Make("ButtonPause", Vector3.zero);
+        Pausemenu pause = null;
+        void PauseOnce()
+        {
+            pause = Scene<Pausemenu>("Canvas");
+            pause.pauseMenu = Arena.Hidden("PauseMenu");
+            pause.buttonpause = Arena.Make("ButtonPause", Vector3.zero);
+            Host.Press("Pause_Menu");
+            Host.Frame();
+            Assert.True(pause.pauseMenu.activeSelf);
+            Assert.False(pause.buttonpause.activeSelf);
+            Assert.Equal(0f, Time.timeScale);
+        }
         Pausemenu.GameIsPaused = false;
-        Host.Press("Pause_Menu");
-        Host.Frame();
-        Assert.True(pause.pauseMenu.activeSelf);
-        Assert.False(pause.buttonpause.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
+        PauseOnce();
         Host.Press("Pause_Menu");
         Host.Frame();
         Assert.False(pause.pauseMenu.activeSelf);
         Assert.True(pause.buttonpause.activeSelf);
         Assert.Equal(1f, Time.timeScale);
+        Host.Press("Pause_Menu");
+        Host.Frame();
 
-        foreach (var (button, scene) in new (Action, string)[] { (pause.LoadMenu, "Main_Menu2"), (pause.Maps, "Menu_Maps"), (pause.MapsSpecial, "Menu_MapsSpecial") })
+        foreach (var (button, scene) in new (Action<Pausemenu>, string)[] { (p => p.LoadMenu(), "Main_Menu2"), (p => p.Maps(), "Menu_Maps"), (p => p.MapsSpecial(), "Menu_MapsSpecial") })
         {
             music.Stop();
-            Time.timeScale = 0;
-            button();
+            button(pause);
             Host.Frame();
             Assert.True(music.isPlaying);
             Assert.Equal(1f, Time.timeScale);
             Assert.Equal(scene, SceneManager.GetActiveScene().name);
+            // In the next match, the first press pauses.
+            PauseOnce();
         }
     }
 
