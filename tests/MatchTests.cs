@@ -5,10 +5,10 @@ using Xunit;
 /// <summary>J1: the match, through the example's arena.</summary>
 public class MatchTests
 {
-    internal static Arena Fresh()
+    internal static Arena Fresh(bool fourPlayers = false)
     {
         Static_value.valueExp = Static_value.TimesPlayed = Static_value.rewWatch = Static_value.videoAds = 0;
-        Static_value.Is4PlayerActive = false;
+        Static_value.Is4PlayerActive = fourPlayers;
         Host.Reset();
         Arena arena = Arena.Build();
         Host.Frame();
@@ -137,5 +137,52 @@ public class MatchTests
         Host.Run(1.1f);
         Assert.True(arena.UI.PauseMenu.activeSelf);
         Assert.Equal(0f, Time.timeScale);
+    }
+
+    [Fact]
+    public void FourPlayerScreensShowTheNumbersAndSwapThemAtEachDeath()
+    {
+        // The flag set as the four-player menu would set it before the match.
+        Arena arena = Fresh(fourPlayers: true);
+        try
+        {
+            Assert.True(arena.UI.PlayerText4.activeSelf);
+            Assert.True(arena.UI.NumberBeta1.activeSelf);
+            Assert.True(arena.UI.NumberAlfa1.activeSelf);
+            Host.Run(1.1f);
+            Assert.False(arena.UI.PlayerText4.activeSelf);
+
+            SpawnManager spawn = arena.Spawn;
+            arena.UI.NumberBeta1.name = "Number1";
+            spawn.NumberBeta1 = arena.UI.NumberBeta1;
+            spawn.NumberBeta2 = Arena.Hidden("Number2");
+            spawn.NumberAlfa1 = arena.UI.NumberAlfa1;
+            spawn.NumberAlfa2 = Arena.Hidden("NumberAlfa2");
+            spawn.Changeplayer = Arena.Hidden("Changeplayer");
+            spawn.ChangeplayerA = Arena.Hidden("ChangeplayerA");
+
+            foreach (bool one in new[] { false, true })
+            {
+                for (int i = 0; i < 6; i++)
+                    arena.Beta.Damage();
+                Assert.True(spawn.Changeplayer.activeSelf);
+                Assert.Equal(one, spawn.NumberBeta1.activeSelf);
+                Assert.Equal(!one, spawn.NumberBeta2.activeSelf);
+                Host.Run(1.1f);
+                Assert.False(spawn.Changeplayer.activeSelf);
+            }
+            Assert.True(spawn.NumberAlfa1.activeSelf);
+            for (int i = 0; i < 6; i++)
+                arena.Alfa.Damage();
+            Assert.True(spawn.ChangeplayerA.activeSelf);
+            Assert.False(spawn.NumberAlfa1.activeSelf);
+            Assert.True(spawn.NumberAlfa2.activeSelf);
+            Host.Run(1.1f);
+            Assert.False(spawn.ChangeplayerA.activeSelf);
+        }
+        finally
+        {
+            Static_value.Is4PlayerActive = false;
+        }
     }
 }
