@@ -213,13 +213,6 @@ public class MenuTests
         }
         Pausemenu.GameIsPaused = false;
         PauseOnce();
-        Host.Press("Pause_Menu");
-        Host.Frame();
-        Assert.False(pause.pauseMenu.activeSelf);
-        Assert.True(pause.buttonpause.activeSelf);
-        Assert.Equal(1f, Time.timeScale);
-        Host.Press("Pause_Menu");
-        Host.Frame();
 
         foreach (var (button, scene) in new (Action<Pausemenu>, string)[] { (p => p.LoadMenu(), "Main_Menu2"), (p => p.Maps(), "Menu_Maps"), (p => p.MapsSpecial(), "Menu_MapsSpecial") })
         {
@@ -232,6 +225,11 @@ public class MenuTests
             // In the next match, the first press pauses.
             PauseOnce();
         }
+        Host.Press("Pause_Menu");
+        Host.Frame();
+        Assert.False(pause.pauseMenu.activeSelf);
+        Assert.True(pause.buttonpause.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
