@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -54,14 +53,6 @@ public class Arena
         GameObject o = Make(name, parent == null ? Vector3.zero : parent.position, parent);
         o.SetActive(false);
         return o;
-    }
-
-    public static T Get<T>(object target, string field)
-    {
-        for (Type t = target.GetType(); t != null; t = t.BaseType)
-            if (t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f)
-                return (T)f.GetValue(target);
-        throw new MissingFieldException(target.GetType().Name, field);
     }
 
     public static Arena Build()

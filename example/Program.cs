@@ -13,7 +13,7 @@ public static class Program
         // The scripts' Debug.Log lines (the player log) are not shown.
         Console.SetError(TextWriter.Null);
         Arena arena = Play(Console.Out);
-        Console.WriteLine($"Match over: Beta {Arena.Get<int>(arena.Beta, "_score")}, Alfa {Arena.Get<int>(arena.Alfa, "_score")}");
+        Console.WriteLine($"Match over: Beta {Host.Get<int>(arena.Beta, "_score")}, Alfa {Host.Get<int>(arena.Alfa, "_score")}");
         Console.WriteLine($"ScoreGame {PlayerPrefs.GetInt("ScoreGame")}, TimesPlayed {PlayerPrefs.GetInt("TimesPlayed")}");
         Console.WriteLine($"Pause menu shown: {arena.UI.PauseMenu.activeSelf}, timeScale {Time.timeScale}");
     }
@@ -45,7 +45,7 @@ public static class Program
             if (arena.Alfa.Health < lives)
                 output.WriteLine($"Alfa hit: {arena.Alfa.Health} lives left");
             else if (arena.Alfa.Health > lives)
-                output.WriteLine($"Alfa down: Beta scores {Arena.Get<int>(arena.Beta, "_score")}, " +
+                output.WriteLine($"Alfa down: Beta scores {Host.Get<int>(arena.Beta, "_score")}, " +
                     $"Alfa back at Spawn__Alfa {arena.Alfa.transform.position} with {arena.Alfa.Health} lives");
             lives = arena.Alfa.Health;
         }

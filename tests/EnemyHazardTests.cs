@@ -87,7 +87,7 @@ public class EnemyHazardTests
         arena.Alfa.transform.position = new Vector3(23, 4, 0);
         Enemy foe = Foe(type);
         Animator anim = foe.GetComponentInChildren<Animator>();
-        bool Hitbox(int i) => !(foe is Dragon) && Arena.Get<GameObject>(foe, "Hitbox" + i).activeSelf;
+        bool Hitbox(int i) => !(foe is Dragon) && Host.Get<GameObject>(foe, "Hitbox" + i).activeSelf;
 
         Host.Run(1);
         Assert.Equal(24f, foe.transform.position.x, 1);

@@ -21,11 +21,11 @@ public class MatchTests
         Static_value.valueExp = Static_value.TimesPlayed = 0;
         Arena arena = Program.Play(TextWriter.Null);
 
-        Assert.Equal(3, Arena.Get<int>(arena.Beta, "_score"));
-        Assert.Equal(0, Arena.Get<int>(arena.Alfa, "_score"));
+        Assert.Equal(3, Host.Get<int>(arena.Beta, "_score"));
+        Assert.Equal(0, Host.Get<int>(arena.Alfa, "_score"));
         Assert.Equal(6, arena.Alfa.Health);
         Assert.Equal(new Vector3(-4, 1, 0), arena.Alfa.transform.position);
-        Assert.True(Arena.Get<GameObject>(arena.Alfa, "BarLife").activeSelf);
+        Assert.True(Host.Get<GameObject>(arena.Alfa, "BarLife").activeSelf);
         Assert.False(arena.Alfa.SpawnPointalfa.activeSelf);
         Assert.False(arena.Shop.shopPanel.activeSelf);
         Assert.False(arena.UI.TextCoin.activeSelf);
@@ -46,7 +46,7 @@ public class MatchTests
         Host.Run(0.5f);
 
         Assert.Equal(5, arena.Alfa.Health);
-        Assert.False(Arena.Get<GameObject>(arena.Alfa, "BarLife").activeSelf);
+        Assert.False(Host.Get<GameObject>(arena.Alfa, "BarLife").activeSelf);
         Assert.False(arena.UI.healthBar2[5].enabled);
         Assert.True(arena.UI.healthBar2[4].enabled);
         Assert.Null(GameObject.Find("BulletBeta(Clone)"));
@@ -56,7 +56,7 @@ public class MatchTests
     public void ShotsAreRateLimitedAndFlyFasterWithTheSniper()
     {
         Arena arena = Fresh();
-        Arena.Get<GameObject>(arena.Beta, "_bulletPrefab").tag = "Bullet";
+        Host.Get<GameObject>(arena.Beta, "_bulletPrefab").tag = "Bullet";
         for (int i = 0; i < 17; i++)
         {
             Host.Press("Beta_Fire");
@@ -116,12 +116,12 @@ public class MatchTests
 
         Assert.Equal(6, arena.Beta.Health);
         Assert.Equal(0, arena.Beta.moneys);
-        Assert.False(Arena.Get<GameObject>(arena.Beta, "rocketGunBeta").activeSelf);
-        Assert.True(Arena.Get<GameObject>(arena.Beta, "_laserbase").activeSelf);
+        Assert.False(Host.Get<GameObject>(arena.Beta, "rocketGunBeta").activeSelf);
+        Assert.True(Host.Get<GameObject>(arena.Beta, "_laserbase").activeSelf);
         Assert.False(arena.UI.TextCoin.activeSelf);
         Assert.True(arena.Beta.gameObject.activeSelf);
         Assert.Equal(new Vector3(4, 1, 0), arena.Beta.transform.position);
-        Assert.Equal(1, Arena.Get<int>(arena.Alfa, "_score"));
+        Assert.Equal(1, Host.Get<int>(arena.Alfa, "_score"));
         Assert.True(arena.Beta.SpawnpointBeta.activeSelf);
         Host.Frame();
         Host.Frame();

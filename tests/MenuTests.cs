@@ -48,7 +48,7 @@ public class MenuTests
         PlayerPrefs.SetInt("ScoreGame", 40);
         PlayerPrefs.SetInt("TimesPlayed", 2);
         var menu = MainMenu(ads: true);
-        Assert.True(Arena.Get<bool>(ads, "initialized"));
+        Assert.True(Host.Get<bool>(ads, "initialized"));
         Assert.Equal("经验值: 40", menu.goldText.text);
 
         for (int i = 0; i < 5; i++)

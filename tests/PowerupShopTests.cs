@@ -78,7 +78,7 @@ public class PowerupShopTests
         Arena arena = MatchTests.Fresh();
         Misle misle = Arena.Shot<Misle>("Misle", null);
         misle.explosionEffect = arena.Effect;
-        foreach (GameObject shot in new[] { Arena.Get<GameObject>(arena.Beta, "_misle"), misle.gameObject, arena.Beta.handgrenadePrefab, arena.Beta.IceShot })
+        foreach (GameObject shot in new[] { Host.Get<GameObject>(arena.Beta, "_misle"), misle.gameObject, arena.Beta.handgrenadePrefab, arena.Beta.IceShot })
             Object.Instantiate(shot, arena.Alfa.transform.position, Quaternion.identity);
         GameObject fused = Object.Instantiate(arena.Beta.handgrenadePrefab, new Vector3(0, 5, 0), Quaternion.identity);
         Host.Axis("Horizontal1", 1);

@@ -72,7 +72,7 @@ public class SpawnVehicleTests
         Host.Reset();
         arena = Arena.Build();
         sm = arena.Spawn;
-        foreach (GameObject drop in Arena.Get<GameObject[]>(sm, "powerups"))
+        foreach (GameObject drop in Host.Get<GameObject[]>(sm, "powerups"))
             drop.tag = "Drop";
         foreach (string f in "flames flames2 bombButton bombButtonAlfa _TrapsUfo JoystikXbeta IcebuttonXbeta ElektrikbuttonXbeta JoystikXalfa IceButtonXalfa ElektrikbuttonXalfa".Split())
             Host.Set(sm, f, Arena.Hidden(f));
@@ -292,7 +292,7 @@ public class SpawnVehicleTests
         {
             bool beta = i % 2 == 0, xShip = i > 1;
             PlayerAll p = beta ? arena.Beta : arena.Alfa;
-            GameObject ship = ships[i], pad = pads[i], normal = sm.joystick[beta ? 0 : 2], shield = Arena.Get<GameObject>(p, "_shield");
+            GameObject ship = ships[i], pad = pads[i], normal = sm.joystick[beta ? 0 : 2], shield = Host.Get<GameObject>(p, "_shield");
             GameObject[] ctrl = controls[i];
             string n = beta ? "" : "1", side = beta ? "Beta" : "Alfa", fire = "Ufo" + side + (xShip ? "X_Fire" : "_Fire"), bomb = "Ufo" + side + "Bomb" + (xShip ? "X_Fire" : "_Fire");
             shield.SetActive(true);
