@@ -178,7 +178,7 @@ namespace UnityEngine
                 .Select(c => c.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
         }
 
-        static IEnumerable<GameObject> Active => Host.objects.Where(o => o.InScene && o.activeInHierarchy);
+        internal static IEnumerable<GameObject> Active => Host.objects.Where(o => o.InScene && o.activeInHierarchy);
 
         /// <summary>Finds active objects only, as Unity does.</summary>
         public static GameObject Find(string name) => Active.FirstOrDefault(o => o.name == name);

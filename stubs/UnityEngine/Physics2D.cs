@@ -94,7 +94,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             List<Collider2D> colliders = Colliders();
-            foreach (Rigidbody2D body in Host.objects.Where(o => o.InScene && o.activeInHierarchy).SelectMany(o => o.components).OfType<Rigidbody2D>().ToList())
+            foreach (Rigidbody2D body in GameObject.Active.SelectMany(o => o.components).OfType<Rigidbody2D>().ToList())
             {
                 body.velocity += body.force / body.mass * dt + gravity * body.gravityScale * dt;
                 body.force = Vector2.zero;
