@@ -128,8 +128,9 @@ public class Arena
     {
         GameObject prefab = Host.Prefab(name);
         Box(prefab, 1, 1);
-        prefab.AddComponent<Powerup>().powerupID = id;
-        prefab.GetComponent<Powerup>()._clip = new AudioClip { name = "shield" };
+        Powerup powerup = prefab.AddComponent<Powerup>();
+        powerup.powerupID = id;
+        powerup._clip = new AudioClip { name = "shield" };
         return prefab;
     }
 
@@ -150,6 +151,7 @@ public class Arena
         o.tag = tag;
         o.AddComponent<CapsuleCollider2D>().size = new Vector2(1, 2);
         T player = o.AddComponent<T>();
+        bool beta = typeof(T) == typeof(PlayerBeta);
         Transform FirePoint(string label, float turn = 0)
         {
             Transform point = Make(label + side, new Vector3(x + 0.8f, 1, 0), o.transform).transform;
@@ -169,7 +171,7 @@ public class Arena
         Host.Set(player, "_groundLayer", (LayerMask)(1 << GroundLayer));
         Host.Set(player, "_laserbase", Weapon("Laser", true));
         Host.Set(player, "_sniper", Weapon("Sniper"));
-        Host.Set(player, typeof(T) == typeof(PlayerBeta) ? "rocketGunBeta" : "rocketGunAlfa", Weapon("RocketGun"));
+        Host.Set(player, beta ? "rocketGunBeta" : "rocketGunAlfa", Weapon("RocketGun"));
         Host.Set(player, "IceWeapon", Weapon("IceWeapon"));
         Host.Set(player, "_shield", Weapon("Shield"));
         Host.Set(player, "BarLife", Weapon("BarLife", true));
@@ -179,11 +181,11 @@ public class Arena
         Host.Set(player, "_Bulletdir", dir);
         Host.Set(player, "_BulletdirRot", Make("BulletDirRot" + side, Vector3.zero));
 
-        bool beta = typeof(T) == typeof(PlayerBeta);
-        Host.Set(player, "_bulletPrefab", beta ? Shot<BulletBase>("Bullet" + side).gameObject : Shot<BulletBase2>("Bullet" + side).gameObject);
+        GameObject Bullet(string shotName) => beta ? Shot<BulletBase>(shotName).gameObject : Shot<BulletBase2>(shotName).gameObject;
+        Host.Set(player, "_bulletPrefab", Bullet("Bullet" + side));
         GameObject Special(string shotTag)
         {
-            GameObject shot = beta ? Shot<BulletBase>(shotTag).gameObject : Shot<BulletBase2>(shotTag).gameObject;
+            GameObject shot = Bullet(shotTag);
             shot.tag = shotTag;
             return shot;
         }
