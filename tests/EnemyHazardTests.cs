@@ -72,8 +72,6 @@ public class EnemyHazardTests
         return prefab;
     }
 
-    static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
-
     [Theory]
     [InlineData(typeof(knight), false)]
     [InlineData(typeof(knightbeta), true)]
@@ -401,7 +399,7 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
         Host.Run(0.5f);
         Assert.Equal(5, arena.Beta.Health);
         Assert.Equal(3, arena.Alfa.Health);
-        Assert.Equal(new[] { 1, 1, 1, 2, 2 }, new[] { "Impact", "MineBoom", "CannonBoom", "GrenadeBoom", "Spark" }.Select(Count));
+        Assert.Equal(new[] { 1, 1, 1, 2, 2 }, new[] { "Impact", "MineBoom", "CannonBoom", "GrenadeBoom", "Spark" }.Select(SpawnVehicleTests.Count));
         Assert.False(mine.gameObject.activeSelf);
         Assert.Equal(new[] { 3, 4, 5, 2, 4, 4 }, new[] { cannonTarget, dd0Target, dd1Target, dd2Target, fireTarget, elektrikTarget }.Select(t => t.Health));
         Assert.Equal(6f, GameObject.Find("CannonBall(Clone)").GetComponent<Rigidbody2D>().velocity.x, 3);
@@ -416,11 +414,11 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
         Assert.Equal(new Vector3(11.8f, 1, 0), arena.Alfa.transform.position);
 
         Host.Run(5);
-        Assert.Equal(2, Count("CannonBoom"));
+        Assert.Equal(2, SpawnVehicleTests.Count("CannonBoom"));
         Assert.True(lostFireBall == null);
         Host.Run(9);
         Assert.True(fused == null);
-        Assert.Equal(3, Count("GrenadeBoom"));
+        Assert.Equal(3, SpawnVehicleTests.Count("GrenadeBoom"));
 
         while (arena.UI.scoreBeta < 3)
             arena.Alfa.Damage();
@@ -445,6 +443,6 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
         Host.Run(0.1f);
         Assert.Equal(6, arena.Alfa.Health);
         Assert.Equal(6, arena.Beta.Health);
-        Assert.Equal(2, Count("Boom"));
+        Assert.Equal(2, SpawnVehicleTests.Count("Boom"));
     }
 }

@@ -12,7 +12,7 @@ public class SpawnVehicleTests
     float x = -30;
 
     static GameObject[] Tags(string tag) => GameObject.FindGameObjectsWithTag(tag);
-    static int N(string tag) => Tags(tag).Length;
+    internal static int Count(string tag) => Tags(tag).Length;
 
     /// <summary>A prefab with a body and no gravity, tagged with its name.</summary>
     static GameObject P(string tag)
@@ -126,15 +126,15 @@ public class SpawnVehicleTests
         Assert.Equal(10f, Tags("Drop").Single().transform.position.y);
         Host.Run(15.8f);
         Assert.Single(Tags("Drop"));
-        Assert.Equal(4, N("Money"));
+        Assert.Equal(4, Count("Money"));
         Host.Run(3.3f);
-        Assert.Equal(2, N("Drop"));
-        Assert.Equal(4, N("Money"));
+        Assert.Equal(2, Count("Drop"));
+        Assert.Equal(4, Count("Money"));
 
         Walk(b, sm.button2bomb);
         Walk(arena.Alfa, sm.button2bombB);
         Home();
-        Assert.Equal(4, N("Bomb"));
+        Assert.Equal(4, Count("Bomb"));
         Assert.All(Tags("Bomb"), o => Assert.True(o.GetComponent<Rigidbody2D>().velocity.x > 0));
         Assert.True(NoButton);
         Host.Run(4.7f);
@@ -143,7 +143,7 @@ public class SpawnVehicleTests
         Assert.True(Buttons);
 
         Walk(b, Pad(20));
-        Assert.Equal(12, N("Bomb"));
+        Assert.Equal(12, Count("Bomb"));
         Assert.True(NoButton);
         Host.Run(14.8f);
         Assert.True(NoButton);
@@ -166,11 +166,11 @@ public class SpawnVehicleTests
         Assert.True(sm.flames.activeSelf && sm.flames2.activeSelf && chaos == null);
 
         Walk(b, Pad(8));
-        Assert.Equal(2, N("Arrow"));
+        Assert.Equal(2, Count("Arrow"));
         Host.Run(3f);
         Assert.Equal(sm.SpawnArrow[2].transform.position, Tags("Arrow")[2].transform.position);
         Host.Run(3f);
-        Assert.Equal(5, N("Arrow"));
+        Assert.Equal(5, Count("Arrow"));
 
         GameObject hazard = sm.objects[1];
         Walk(b, Pad(13));
@@ -188,15 +188,15 @@ public class SpawnVehicleTests
         GameObject turret = sm.Turrets[0];
         Walk(b, Pad(9));
         Assert.True(turret.activeSelf);
-        Assert.Equal(3, N("O0"));
+        Assert.Equal(3, Count("O0"));
         Host.Run(0.5f);
-        Assert.Equal(4, N("O0"));
+        Assert.Equal(4, Count("O0"));
         turret.SetActive(false);
         Host.Run(2f);
-        Assert.Equal(4, N("O0"));
+        Assert.Equal(4, Count("O0"));
         turret.SetActive(true);
         Host.Run(0.2f);
-        Assert.Equal(5, N("O0"));
+        Assert.Equal(5, Count("O0"));
 
         Walk(b, Pad(24));
         Assert.True(sm._TrapsUfo.activeSelf);
@@ -204,7 +204,7 @@ public class SpawnVehicleTests
         GameObject missiles = sm4.button = Pad(26);
         Walk(b, missiles);
         Home();
-        Assert.Equal(6, N("Misle"));
+        Assert.Equal(6, Count("Misle"));
         Assert.False(missiles.activeSelf);
         Host.Run(7.8f);
         Assert.False(missiles.activeSelf);
@@ -213,7 +213,7 @@ public class SpawnVehicleTests
 
         GameObject button = Spot("ButtonBomb");
         button.AddComponent<ButtonBomb>();
-        int bombs = N("Bomb");
+        int bombs = Count("Bomb");
         Walk(b, button);
         Assert.True(button == null);
         Assert.Equal(new Vector3(-4, 11.3f, 0), Tags("Bomb")[bombs].transform.position);
@@ -315,18 +315,18 @@ public class SpawnVehicleTests
             Assert.True(v.x < 0 && v.y > 0);
             Assert.Equal(180f, ship.transform.eulerAngles.y, 1);
             Host.Run(0.1f);
-            int bombs = N("Bomb"), ice = N("Ice");
+            int bombs = Count("Bomb"), ice = Count("Ice");
             for (int k = 0; k < 4; k++)
             {
                 Host.Press(fire);
                 Host.Press(bomb);
                 Host.Frame();
             }
-            Assert.Equal(bombs + 4, N("Bomb"));
+            Assert.Equal(bombs + 4, Count("Bomb"));
             if (xShip)
-                Assert.Equal(ice + 4, N("Ice"));
+                Assert.Equal(ice + 4, Count("Ice"));
             else
-                Assert.Equal(new[] { i + 1, i + 1 }, new[] { N("LaserR"), N("LaserL") });
+                Assert.Equal(new[] { i + 1, i + 1 }, new[] { Count("LaserR"), Count("LaserL") });
             Assert.False(ctrl[^1].activeSelf || xShip && ctrl[1].activeSelf);
             Host.Run(7.8f);
             Assert.False(ctrl[^1].activeSelf);
@@ -362,6 +362,6 @@ public class SpawnVehicleTests
         }
         Host.Run(0.1f);
         Assert.Equal(new[] { 5, 5, 6, 6, 6, 6 }, ships.Select(s => s.GetComponent<IDamageable>().Health).Append(arena.Beta.Health).Append(arena.Alfa.Health));
-        Assert.Equal(2, N("Impact"));
+        Assert.Equal(2, Count("Impact"));
     }
 }
