@@ -188,9 +188,8 @@ public class EnemyHazardTests
 
     static GameObject Thing(string tag, params Type[] scripts)
     {
-        GameObject prefab = Host.Prefab(tag, typeof(Rigidbody2D), typeof(Stamp));
-        prefab.tag = tag;
-        prefab.GetComponent<Rigidbody2D>().gravityScale = 0;
+        GameObject prefab = SpawnVehicleTests.P(tag);
+        prefab.AddComponent<Stamp>();
         foreach (Type type in scripts)
             Host.Set(prefab.AddComponent(type), "damageline", Arena.Make("Line", Vector3.zero, prefab.transform));
         return prefab;

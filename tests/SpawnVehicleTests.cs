@@ -15,7 +15,7 @@ public class SpawnVehicleTests
     internal static int Count(string tag) => Tags(tag).Length;
 
     /// <summary>A prefab with a body and no gravity, tagged with its name.</summary>
-    static GameObject P(string tag)
+    internal static GameObject P(string tag)
     {
         GameObject o = Host.Prefab(tag, typeof(Rigidbody2D));
         o.tag = tag;
