@@ -65,13 +65,6 @@ public class EnemyHazardTests
         return ufo;
     }
 
-    static GameObject Fx(string tag)
-    {
-        GameObject prefab = Host.Prefab(tag);
-        prefab.tag = tag;
-        return prefab;
-    }
-
     [Theory]
     [InlineData(typeof(knight), false)]
     [InlineData(typeof(knightbeta), true)]
@@ -355,11 +348,11 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
         Arena arena = MatchTests.Fresh();
         Put<Increase_Exp>(0, 30);
         arena.Alfa.SniperActiveAlfa();
-        Put<StaticDamage>(4, 1).impactEffect = Fx("Impact");
+        Put<StaticDamage>(4, 1).impactEffect = SpawnVehicleTests.P("Impact");
         ExplosiveMine mine = Put<ExplosiveMine>(-4, 1);
-        mine.explosionEffect = Fx("MineBoom");
+        mine.explosionEffect = SpawnVehicleTests.P("MineBoom");
         CannonBall ballPrefab = Arena.Shot<CannonBall>("CannonBall", null);
-        ballPrefab.explosionEffect = Fx("CannonBoom");
+        ballPrefab.explosionEffect = SpawnVehicleTests.P("CannonBoom");
         Cannon cannon = Put<Cannon>(4, 1);
         (cannon.CannonBomb, cannon.thrust, cannon.spawn) = (ballPrefab.gameObject, 300, Arena.Make("Muzzle", new Vector3(6, 12, 0)).transform);
         TrapUfo cannonTarget = Dummy(9, 12);
@@ -367,7 +360,7 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
         cannon2.transform.Rotate(0, 180, 0);
         (cannon2.CannonBomb, cannon2.thrust, cannon2.shop) = (ballPrefab.gameObject, 300, GameObject.Find("shop").transform);
         cannon2.spawn = Arena.Make("Muzzle2", new Vector3(-20, 14, 0)).transform;
-        GameObject grenadeBoom = Fx("GrenadeBoom");
+        GameObject grenadeBoom = SpawnVehicleTests.P("GrenadeBoom");
         Grenade Nade(float x, float y)
         {
             Grenade g = Put<Grenade>(x, y);
@@ -376,7 +369,7 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
         }
         Grenade onAlfa = Nade(-4, 1), fused = Nade(20, 16), shot = Nade(-16, 18);
         BulletElectrik electrik = Fly<BulletElectrik>(-20, 18);
-        GameObject spark = Fx("Spark");
+        GameObject spark = SpawnVehicleTests.P("Spark");
         Host.Set(electrik, "_impact", spark);
         DifferentDamages dd0 = Fly<DifferentDamages>(-20, 20);
         TrapUfo dd0Target = Dummy(-16, 20), dd1Target = Dummy(0, 22), dd2Target = Dummy(5, 24);
@@ -437,8 +430,8 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
             arena.Alfa.Damage();
             arena.Beta.Damage();
         }
-        Put<ExplosiveMine>(-4, 1).explosionEffect = Fx("Boom");
-        Put<CannonBall>(4, 1).explosionEffect = Fx("Boom");
+        Put<ExplosiveMine>(-4, 1).explosionEffect = SpawnVehicleTests.P("Boom");
+        Put<CannonBall>(4, 1).explosionEffect = SpawnVehicleTests.P("Boom");
         Host.Run(0.1f);
         Assert.Equal(6, arena.Alfa.Health);
         Assert.Equal(6, arena.Beta.Health);
