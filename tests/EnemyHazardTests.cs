@@ -203,10 +203,10 @@ public class EnemyHazardTests
         Transform P(float x) => Arena.Make("Point", new Vector3(x, 20 + x, 0)).transform;
         T Manager<T>(bool turned = false) where T : MonoBehaviour
         {
-            GameObject o = Arena.Make(typeof(T).Name, Vector3.zero);
+            T manager = MenuTests.Scene<T>(typeof(T).Name);
             if (turned)
-                o.transform.Rotate(0, 180, 0);
-            return o.AddComponent<T>();
+                manager.transform.Rotate(0, 180, 0);
+            return manager;
         }
 
         W("MoneyTrap");
