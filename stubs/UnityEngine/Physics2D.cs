@@ -128,8 +128,11 @@ namespace UnityEngine
             foreach (var pair in touching.Where(p => !now.Contains(p)).ToList())
                 Message(pair, "OnTriggerExit2D");
             touching = now;
-            touching.RemoveWhere(p => !p.a.Active || !p.b.Active);
+            EndLostContacts();
         }
+
+        /// <summary>Forgets the contacts of colliders destroyed, hidden or switched off, so that they meet anew.</summary>
+        internal static void EndLostContacts() => touching.RemoveWhere(p => !p.a.Active || !p.b.Active);
 
         static void Message((Collider2D a, Collider2D b) pair, string message)
         {
