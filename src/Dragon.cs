@@ -126,8 +126,9 @@ sprite.flipX = false;
         isHit = true;
         anim.SetBool("InCombat",true);
         // Destroy in Die is deferred to frame end, so the dragon's position is still valid for the
-        // money drop.
-        if (Health < 1)
+        // money drop. Only the hit that reaches 0 kills, so a later hit in the same call drops
+        // nothing more.
+        if (Health == 0)
         {
             Die();
             Instantiate(moneyPrefab, transform.position, Quaternion.identity).GetComponent<Money>().gems = gems;

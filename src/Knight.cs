@@ -41,7 +41,8 @@ public class knight : Enemy, IDamageable
         isHit = true;
         anim.SetBool("InCombat", true);
 
-        if (Health < 1) {
+        // Only the hit that reaches 0 kills, so a second hit in the same call drops nothing more.
+        if (Health == 0) {
             DieKnight();
             // Destroy takes effect at the end of the frame, so the position is still readable
             // here. The coin uses the knight's x at a fixed height of -5.94 and carries its gems

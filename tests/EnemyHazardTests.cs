@@ -432,9 +432,17 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
         }
         Put<ExplosiveMine>(-4, 1).explosionEffect = SpawnVehicleTests.P("Boom");
         Put<CannonBall>(4, 1).explosionEffect = SpawnVehicleTests.P("Boom");
+        // A ball that hits an enemy on its last life kills it once: one effect and one drop each.
+        foreach (var (type, x) in new[] { (typeof(knight), 24), (typeof(Dragon), -16) })
+        {
+            Enemy foe = Foe(type, x);
+            Host.Set(foe, "health", 1);
+            (foe.moneyPrefab.tag, Host.Get<GameObject>(foe, "deathEffect").tag) = ("Loot", "Burst");
+            Put<CannonBall>(x, 1, true).explosionEffect = SpawnVehicleTests.P("Boom");
+        }
         Host.Run(0.1f);
         Assert.Equal(6, arena.Alfa.Health);
         Assert.Equal(6, arena.Beta.Health);
-        Assert.Equal(2, SpawnVehicleTests.Count("Boom"));
+        Assert.Equal(new[] { 4, 2, 2 }, new[] { "Boom", "Loot", "Burst" }.Select(SpawnVehicleTests.Count));
     }
 }
