@@ -504,6 +504,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
         _sniper.SetActive(false);
         _HandGrenade = false;
         _IcePower = true;
+        IceShots = 0; // a fresh four, whatever an earlier ice power-up left
         IceWeapon.SetActive(true);
     }
 
@@ -516,6 +517,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
         _IcePower = false;
         IceWeapon.SetActive(false);
         _HandGrenade = true;
+        handbombvalue = 0; // a fresh six, whatever an earlier grenade power-up left
     }
 
     /// <summary>

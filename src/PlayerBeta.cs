@@ -485,6 +485,7 @@ public class PlayerBeta : PlayerAll, IDamageable
         _sniper.SetActive(false);
         _HandGrenade = false;
         _IcePower = true;
+        IceShots = 0; // a fresh four, whatever an earlier ice power-up left
         IceWeapon.SetActive(true);
     }
 
@@ -519,6 +520,7 @@ public class PlayerBeta : PlayerAll, IDamageable
         _IcePower = false;
         IceWeapon.SetActive(false);
         _HandGrenade = true;
+        handbombvalue = 0; // a fresh six, whatever an earlier grenade power-up left
     }
 
     /// <summary>

@@ -30,8 +30,16 @@ public class PowerupShopTests
             {
                 Arena arena = MatchTests.Fresh();
                 string side = beta ? "Beta" : "Alfa";
-                GameObject pickup = Drop(Arena.Pickup("Pickup", id), beta ? arena.Beta : arena.Alfa);
+                PlayerAll player = beta ? arena.Beta : arena.Alfa;
+                GameObject pickup = Drop(Arena.Pickup("Pickup", id), player);
                 Assert.Equal(id == 19, pickup != null);
+                if (count > 1)
+                {
+                    // One shot, then rockets, then this power-up again: it gives its full count.
+                    Fire(side);
+                    Drop(Arena.Pickup("Rockets", 4), player);
+                    Drop(Arena.Pickup("Pickup", id), player);
+                }
                 string name = (shot == "Special" ? (beta ? "SpecialBullet2Rot" : "SpecialBulletRot") : shot + side) + "(Clone)";
                 for (int i = 0; i < count; i++)
                 {
