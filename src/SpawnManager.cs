@@ -319,10 +319,14 @@ public class SpawnManager : MonoBehaviour
             if (turretbetaB != null)
             {
                 GameObject LaserObject1 = Instantiate(objects[2], spawnPosition[4].transform.position, Quaternion.identity);
+                // Trap2 blinks objects[2], so the copy is activated explicitly, as the Alfa
+                // turrets do.
+                LaserObject1.SetActive(true);
 
                 yield return new WaitForSeconds(.5f);
 
                 GameObject LaserObject2 = Instantiate(objects[2], spawnPosition[5].transform.position, Quaternion.identity);
+                LaserObject2.SetActive(true);
 
                 yield return new WaitForSeconds(.5f);
 

@@ -248,6 +248,12 @@ public class SpawnVehicleTests
         Assert.Equal(2, Tags("O0").Count(o => o.GetComponent<Rigidbody2D>().velocity.x > 0));
         Host.Run(3f);
         Assert.True(sm.objects[2].activeSelf);
+        // While the trap's template is off, the Beta B turret still fires shots that show.
+        Host.Run(2.2f);
+        Assert.False(sm.objects[2].activeSelf);
+        int shots = Count("O2");
+        Host.Run(1.1f);
+        Assert.True(Count("O2") > shots);
     }
 
     [Fact]
