@@ -8,10 +8,18 @@ public class DemoSceneSwitcher : MonoBehaviour
 {
     public int numberOfScenes = 3;
     private int _currentScene;
+    private static DemoSceneSwitcher instance;
 
     void Awake()
     {
-        // Kept across scene loads so the key keeps working in every scene.
+        // The first switcher is kept across scene loads so the key keeps working in every scene;
+        // the copy that its scene brings again destroys itself.
+        if (instance != null && instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        instance = this;
         DontDestroyOnLoad(gameObject);
     }
 

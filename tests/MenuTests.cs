@@ -283,7 +283,9 @@ public class MenuTests
             Assert.Equal(scene, SceneManager.GetActiveScene().buildIndex);
         }
         Host.Key("return", false);
-        Assert.True(first != null && switcher != null);
+        var again = Scene<DemoSceneSwitcher>("Switcher");
+        Host.Frame();
+        Assert.True(first != null && switcher != null && again == null);
         Assert.Null(GameObject.Find("Loader"));
     }
 
