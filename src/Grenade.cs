@@ -48,7 +48,7 @@ public class Grenade : MonoBehaviour, IDamageable
         Health -= 1;
 
         // With Health starting at 1, a single Damage call explodes it.
-        if (Health < 1)
+        if (Health == 0)
         {
             Explode();
         }
