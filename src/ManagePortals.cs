@@ -53,7 +53,7 @@ public class ManagePortals : MonoBehaviour
             GameObject firepowerup5 = Instantiate(atomball, spawnposition[2].transform.position , Quaternion.identity);
             GameObject firepowerup6 = Instantiate(atomball, spawnposition[3].transform.position, Quaternion.identity);
             firepowerup5.GetComponent<Rigidbody2D>().AddForce (transform.right * thrustYellowPortal);
-            firepowerup6.GetComponent<Rigidbody2D>().AddForce(transform.right * thrustYellowPortal);
+            firepowerup6.GetComponent<Rigidbody2D>().AddForce(shop.transform.right * thrustYellowPortal);
             yield return new WaitForSeconds(5.0f);
             GameObject firepowerup7 = Instantiate(atomball, spawnposition[3].transform.position, Quaternion.identity);
             GameObject firepowerup8 = Instantiate(atomball, spawnposition[2].transform.position , Quaternion.identity);

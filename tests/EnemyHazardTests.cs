@@ -263,7 +263,7 @@ public class EnemyHazardTests
         Assert.Matches("^ 0> 1[23]> 2[4-6]>", Stamp.log["BallS"]);
         Stamp.log.Remove("BallS");
         Assert.Equal(@"Arrow 0 3 6 9
-Atom 28< 28< 33> 33<
+Atom 28< 28> 33> 33<
 AtomBall 7
 AtomLine 0 0.2 0.4 0.6
 Ball 0< 8> 16< 24>
