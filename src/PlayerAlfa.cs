@@ -429,7 +429,10 @@ public class PlayerAlfa : PlayerAll, IDamageable
     {
         _isShieldActive = true;
         _shield.SetActive(true);
-        StartCoroutine(ShieldRoutineA());
+        // A new shield gets its full ten seconds: the earlier timer no longer ends it.
+        if (_shieldRoutine != null)
+            StopCoroutine(_shieldRoutine);
+        _shieldRoutine = StartCoroutine(ShieldRoutineA());
     }
 
     IEnumerator ShieldRoutineA()

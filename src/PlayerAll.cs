@@ -59,6 +59,7 @@ public abstract class PlayerAll : MonoBehaviour
 
 
     protected bool _isShieldActive;
+    protected Coroutine _shieldRoutine;
     [SerializeField]
     protected bool _isSpecialShotActive = false;
     protected bool _isJumpBoostActive;

@@ -410,7 +410,10 @@ public class PlayerBeta : PlayerAll, IDamageable
     {
         _isShieldActive = true;
         _shield.SetActive(true);
-        StartCoroutine(ShieldRoutineB());
+        // A new shield gets its full ten seconds: the earlier timer no longer ends it.
+        if (_shieldRoutine != null)
+            StopCoroutine(_shieldRoutine);
+        _shieldRoutine = StartCoroutine(ShieldRoutineB());
     }
 
     IEnumerator ShieldRoutineB()

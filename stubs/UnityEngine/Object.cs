@@ -307,6 +307,10 @@ namespace UnityEngine
             return coroutine;
         }
 
+        public void StopCoroutine(Coroutine routine) => routine.done = true;
+
+        public void StopAllCoroutines() => Host.coroutines.ForEach(c => c.done |= c.owner == this);
+
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Host.invokes.Add(new Host.Invocation { owner = this, method = Host.Message(GetType(), methodName), at = Host.time + time, rate = repeatRate });
     }
