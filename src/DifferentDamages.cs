@@ -38,6 +38,7 @@ if (DamageID == 0)
      case 1:
          if (hit != null)
          {
+             StopAllCoroutines(); // one flame cycle, however many contacts
              StartCoroutine(es ());   
          }
      break;
