@@ -55,12 +55,12 @@ public class Dragon : Enemy, IDamageable
             isHit = false;
             return;
         }
-        Vector3 directio = gost[0].transform.localPosition - transform.localPosition;
-        Vector3 direction = gos[0].transform.localPosition - transform.localPosition;
+        Vector3 distanceP2 = gost[0].transform.localPosition - transform.localPosition;
+        Vector3 distanceP1 = gos[0].transform.localPosition - transform.localPosition;
 
-void Diat ()
+void CheckCombatP1 ()
 {
-                if (direction.x > 10f || direction.x < -10f || direction.y > 2f || direction.y < -2f)
+                if (distanceP1.x > 10f || distanceP1.x < -10f || distanceP1.y > 2f || distanceP1.y < -2f)
                 {
                     isHit = false;
                     anim.SetBool("InCombat",false);
@@ -72,9 +72,9 @@ void Diat ()
                     anim.SetBool("InCombat",true);
                 }
 }
-void Diatt ()
+void CheckCombatP2 ()
 {
-    if (directio.x > 10f || directio.x < -10f || directio.y > 2f || directio.y < -2f)
+    if (distanceP2.x > 10f || distanceP2.x < -10f || distanceP2.y > 2f || distanceP2.y < -2f)
                 {
                     isHit = false;
                     anim.SetBool("InCombat",false);
@@ -88,33 +88,33 @@ void Diatt ()
 }
         // In combat, face the x side of whichever target is vertically nearer; squares compare
         // absolute y, e.g. offsets -1 and 3 give 1 < 9.
-        if (direction.x > 0 && direction.y * direction.y < directio.y * directio.y && anim.GetBool("InCombat") == true)
+        if (distanceP1.x > 0 && distanceP1.y * distanceP1.y < distanceP2.y * distanceP2.y && anim.GetBool("InCombat") == true)
         {
 sprite.flipX = true;
         }
-else if (direction.x < 0 && direction.y * direction.y < directio.y * directio.y && anim.GetBool("InCombat") == true)
+else if (distanceP1.x < 0 && distanceP1.y * distanceP1.y < distanceP2.y * distanceP2.y && anim.GetBool("InCombat") == true)
         {
 sprite.flipX = false;
         }        
 
      
-        if (directio.x > 0 && direction.y * direction.y > directio.y * directio.y && anim.GetBool("InCombat") == true)
+        if (distanceP2.x > 0 && distanceP1.y * distanceP1.y > distanceP2.y * distanceP2.y && anim.GetBool("InCombat") == true)
         {
 sprite.flipX = true;
         }
-else if (directio.x < 0 && direction.y * direction.y > directio.y * directio.y && anim.GetBool("InCombat") == true)
+else if (distanceP2.x < 0 && distanceP1.y * distanceP1.y > distanceP2.y * distanceP2.y && anim.GetBool("InCombat") == true)
         {
 sprite.flipX = false;
         }
 
         // Engage the vertically nearer target; a tie checks gost[0].
-        if (direction.y *direction.y > directio.y * directio.y)
+        if (distanceP1.y *distanceP1.y > distanceP2.y * distanceP2.y)
         {
-            Diatt();
-        }else if (direction.y * direction.y < directio.y * directio.y)
+            CheckCombatP2();
+        }else if (distanceP1.y * distanceP1.y < distanceP2.y * distanceP2.y)
         {
-            Diat();
-        }else {Diatt();}
+            CheckCombatP1();
+        }else {CheckCombatP2();}
 
     }
 

@@ -101,14 +101,14 @@ public abstract class Enemy : MonoBehaviour
         }
 
         // Only the first object found with each tag is used as that player's position.
-        Vector3 directio = gost[0].transform.localPosition - transform.localPosition;
-        Vector3 direction = gos[0].transform.localPosition - transform.localPosition;
+        Vector3 distanceP2 = gost[0].transform.localPosition - transform.localPosition;
+        Vector3 distanceP1 = gos[0].transform.localPosition - transform.localPosition;
 
 
-        void Diat() {
+        void CheckCombatP1() {
             // Engagement box: more than 4 units away on either axis ends combat. For example, an
             // offset of (3, -5) is out of range.
-            if (direction.x > 4f || direction.x < -4f || direction.y > 4f || direction.y < -4f) {
+            if (distanceP1.x > 4f || distanceP1.x < -4f || distanceP1.y > 4f || distanceP1.y < -4f) {
                 isHit = false;
                 anim.SetBool("InCombat", false);
                 return;
@@ -119,8 +119,8 @@ public abstract class Enemy : MonoBehaviour
         }
 
 
-        void Diatt() {
-            if (directio.x > 4f || directio.x < -4f || directio.y > 4f || directio.y < -4f) {
+        void CheckCombatP2() {
+            if (distanceP2.x > 4f || distanceP2.x < -4f || distanceP2.y > 4f || distanceP2.y < -4f) {
                 isHit = false;
                 anim.SetBool("InCombat", false);
                 return;
@@ -131,28 +131,28 @@ public abstract class Enemy : MonoBehaviour
         }
         // Turn toward the player with the smaller squared vertical offset, which is the one nearer
         // in height.
-        if (direction.x > 0 && direction.y * direction.y < directio.y * directio.y && anim.GetBool("InCombat")) {
+        if (distanceP1.x > 0 && distanceP1.y * distanceP1.y < distanceP2.y * distanceP2.y && anim.GetBool("InCombat")) {
             sprite.flipX = true;
         }
-        else if (direction.x < 0 && direction.y * direction.y < directio.y * directio.y && anim.GetBool("InCombat")) {
+        else if (distanceP1.x < 0 && distanceP1.y * distanceP1.y < distanceP2.y * distanceP2.y && anim.GetBool("InCombat")) {
             sprite.flipX = false;
         }
 
-        if (directio.x > 0 && direction.y * direction.y > directio.y * directio.y && anim.GetBool("InCombat")) {
+        if (distanceP2.x > 0 && distanceP1.y * distanceP1.y > distanceP2.y * distanceP2.y && anim.GetBool("InCombat")) {
             sprite.flipX = true;
         }
-        else if (directio.x < 0 && direction.y * direction.y > directio.y * directio.y && anim.GetBool("InCombat")) {
+        else if (distanceP2.x < 0 && distanceP1.y * distanceP1.y > distanceP2.y * distanceP2.y && anim.GetBool("InCombat")) {
             sprite.flipX = false;
         }
 
 
         // If the vertical offsets to both players are equal, neither check runs and the combat
         // state stays as it was.
-        if (direction.y * direction.y > directio.y * directio.y) {
-            Diatt();
+        if (distanceP1.y * distanceP1.y > distanceP2.y * distanceP2.y) {
+            CheckCombatP2();
         }
-        else if (direction.y * direction.y < directio.y * directio.y) {
-            Diat();
+        else if (distanceP1.y * distanceP1.y < distanceP2.y * distanceP2.y) {
+            CheckCombatP1();
         }
     }
 }
