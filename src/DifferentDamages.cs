@@ -39,7 +39,7 @@ if (DamageID == 0)
          if (hit != null)
          {
              StopAllCoroutines(); // one flame cycle, however many contacts
-             StartCoroutine(es ());   
+             StartCoroutine(FlameRoutine());   
          }
      break;
      case 2:
@@ -52,7 +52,7 @@ if (DamageID == 0)
      break;
  }
     }
- IEnumerator es ()
+ IEnumerator FlameRoutine()
     {
     while (true)
     {

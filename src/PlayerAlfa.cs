@@ -269,7 +269,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
                     _rigid.velocity = new Vector2(_rigid.velocity.x, _jumpForce * _jumpForceMultiplier);
                 }
 
-                StartCoroutine(ex());
+                StartCoroutine(ResetJumpRoutine());
 
 
 
@@ -542,7 +542,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
     /// Keeps the grounded check false for 0.1 s after a jump, which is the window IsGrounded relies
     /// on.
     /// </summary>
-    IEnumerator ex()
+    IEnumerator ResetJumpRoutine()
     {
         _resetJump = true;
         yield return new WaitForSeconds(0.1f);

@@ -268,7 +268,7 @@ public class PlayerBeta : PlayerAll, IDamageable
                 // Boosted jump speed is _jumpForce × _jumpForceMultiplier, for example 5 × 2 = 10.
                 _rigid.velocity = new Vector2(_rigid.velocity.x, _jumpForce * _jumpForceMultiplier);
             }
-            StartCoroutine(fa());
+            StartCoroutine(ResetJumpRoutine());
 
         }
 
@@ -541,7 +541,7 @@ public class PlayerBeta : PlayerAll, IDamageable
     /// <summary>
     /// Blocks the grounded check for 0.1 s after a jump.
     /// </summary>
-    IEnumerator fa()
+    IEnumerator ResetJumpRoutine()
     {
         _resetJump = true;
         yield return new WaitForSeconds(0.1f);

@@ -60,12 +60,12 @@ public class UIManager : MonoBehaviour
             PlayerText4.SetActive(true);
             NumberAlfa1.SetActive(true);
             NumberBeta1.SetActive(true);
-            StartCoroutine(Routine4());
+            StartCoroutine(PlayerText4Routine());
 
         }
 
     }
-    IEnumerator Routine4()
+    IEnumerator PlayerText4Routine()
     {
 
         yield return new WaitForSeconds(1f);
