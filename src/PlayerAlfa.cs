@@ -41,7 +41,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
     [SerializeField]
     private float thrust_handgrenade = 550f;
 
-    private bool _GrenadeActive;
+    private bool _RocketActive;
     private bool _IcePower;
     private bool _HandGrenade;
 
@@ -124,7 +124,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
 
         // Only one weapon branch runs per shot, in the order rocket, ice, hand grenade, then
         // laser. The power-up methods clear the other flags so only one stays set.
-        if (_GrenadeActive)
+        if (_RocketActive)
         {
           
             GameObject missle = Instantiate(_misle, firePointMissle.position, firePointMissle.rotation);
@@ -185,7 +185,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
             }
             else
             {
-                if (!_GrenadeActive)
+                if (!_RocketActive)
                 {
 
                     Instantiate(_bulletPrefab, firePoint.position, firePoint.rotation);
@@ -383,7 +383,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
         moneys = 0;
         _sniper.SetActive(false);//restarts the sniper
         rocketGunAlfa.SetActive(false);
-        _GrenadeActive = false;
+        _RocketActive = false;
         _isSpecialShotActive = false;
         _IcePower = false;
         IceWeapon.SetActive(false);
@@ -445,16 +445,13 @@ public class PlayerAlfa : PlayerAll, IDamageable
     public void SniperActiveAlfa()
     {
         _laserbase.SetActive(false);
-        _GrenadeActive = false;
+        _RocketActive = false;
         rocketGunAlfa.SetActive(false);
         _IcePower = false;
         IceWeapon.SetActive(false);
         _HandGrenade = false;
         _sniper.SetActive(true);
     }
-    /// <summary>
-    /// Rockets are marked by _GrenadeActive; hand grenades use the separate _HandGrenade flag.
-    /// </summary>
     public void RocketActiveAlfa()
     {
         
@@ -463,7 +460,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
             _IcePower = false;
             IceWeapon.SetActive(false);
             _HandGrenade = false;
-            _GrenadeActive = true;
+            _RocketActive = true;
             rocketGunAlfa.SetActive(true);
 
     }
@@ -502,7 +499,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
     public void PowerIce()
     {
         _laserbase.SetActive(false);
-        _GrenadeActive = false;
+        _RocketActive = false;
         rocketGunAlfa.SetActive(false);
         _sniper.SetActive(false);
         _HandGrenade = false;
@@ -514,7 +511,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
     public void HandGrenade()
     {
         _laserbase.SetActive(false);
-        _GrenadeActive = false;
+        _RocketActive = false;
         rocketGunAlfa.SetActive(false);
         _sniper.SetActive(false);
         _IcePower = false;

@@ -19,7 +19,7 @@ public class PlayerBeta : PlayerAll, IDamageable
     /// non-zero.
     /// </summary>
     private float _speedMultiplier = 0.5f;
-    private bool _GrenadeActive;
+    private bool _RocketActive;
     private bool _IcePower;
     private bool _HandGrenade;
     
@@ -135,7 +135,7 @@ public class PlayerBeta : PlayerAll, IDamageable
         _canFire = Time.time + _FireRate;
 
         // The first set flag picks the weapon: rocket, ice, hand grenade, then laser.
-        if (_GrenadeActive)
+        if (_RocketActive)
         {
             
           
@@ -197,7 +197,7 @@ public class PlayerBeta : PlayerAll, IDamageable
             }
             else
             {
-                if (!_GrenadeActive)
+                if (!_RocketActive)
                 {
                    
                     Instantiate(_bulletPrefab, firePoint.position, firePoint.rotation);
@@ -382,7 +382,7 @@ public class PlayerBeta : PlayerAll, IDamageable
         moneys = 0;
         _sniper.SetActive(false); //restarts the sniper
         rocketGunBeta.SetActive(false);
-        _GrenadeActive = false;
+        _RocketActive = false;
         _isSpecialShotActive = false;
         _IcePower = false;
         IceWeapon.SetActive(false);
@@ -452,16 +452,13 @@ public class PlayerBeta : PlayerAll, IDamageable
     {
    
         _laserbase.SetActive(false);
-        _GrenadeActive = false;
+        _RocketActive = false;
         rocketGunBeta.SetActive(false);
         _IcePower = false;
         IceWeapon.SetActive(false);
         _HandGrenade = false;
         _sniper.SetActive(true);
     }
-    /// <summary>
-    /// Rockets use _GrenadeActive; hand grenades use _HandGrenade.
-    /// </summary>
     public void RocketActiveBeta()
     {
         
@@ -472,7 +469,7 @@ public class PlayerBeta : PlayerAll, IDamageable
             _HandGrenade = false;
 
             rocketGunBeta.SetActive(true);
-            _GrenadeActive = true;
+            _RocketActive = true;
     }
 
     public void PortalMagic()
@@ -483,7 +480,7 @@ public class PlayerBeta : PlayerAll, IDamageable
     public void PowerIce()
     {
         _laserbase.SetActive(false);
-        _GrenadeActive = false;
+        _RocketActive = false;
         rocketGunBeta.SetActive(false);
         _sniper.SetActive(false);
         _HandGrenade = false;
@@ -517,7 +514,7 @@ public class PlayerBeta : PlayerAll, IDamageable
     public void HandGrenade()
     {
         _laserbase.SetActive(false);
-        _GrenadeActive = false;
+        _RocketActive = false;
         rocketGunBeta.SetActive(false);
         _sniper.SetActive(false);
         _IcePower = false;
