@@ -127,13 +127,13 @@ public class PlayerAlfa : PlayerAll, IDamageable
         if (_RocketActive)
         {
           
-            GameObject missle = Instantiate(_misle, firePointMissle.position, firePointMissle.rotation);
-            GameObject soundisle = Instantiate(soundmislealfa, transform.position, transform.rotation);
+            Instantiate(_misle, firePointMissle.position, firePointMissle.rotation);
+            Instantiate(soundmislealfa, transform.position, transform.rotation);
 
         }
         else if (_IcePower)
         {
-            GameObject ice = Instantiate(IceShot, firePointIce.position, firePointIce.rotation);
+            Instantiate(IceShot, firePointIce.position, firePointIce.rotation);
 
             // Ice gives exactly 4 shots: on the fourth the flag, the ice model and the counter
             // reset and the base laser returns.
@@ -295,7 +295,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
         BarLife.SetActive(false);
         Health--; //Loose one life.
 
-        GameObject dieffectsound = Instantiate(deatheffectsoundalfa, transform.position, transform.rotation);
+        Instantiate(deatheffectsoundalfa, transform.position, transform.rotation);
 
         // Lives are updated before the death check, so the UI shows 0 for a moment before Die sets
         // 6 again.

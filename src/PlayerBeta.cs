@@ -140,13 +140,13 @@ public class PlayerBeta : PlayerAll, IDamageable
             
           
 
-            GameObject missle = Instantiate(_misle, firePointMissle.position, firePointMissle.rotation);
-            GameObject soundisle = Instantiate(soundmisle, transform.position, transform.rotation);
+            Instantiate(_misle, firePointMissle.position, firePointMissle.rotation);
+            Instantiate(soundmisle, transform.position, transform.rotation);
 
         }
         else if (_IcePower)
         {
-            GameObject ice = Instantiate(IceShot, firePointIce.position, firePointIce.rotation);
+            Instantiate(IceShot, firePointIce.position, firePointIce.rotation);
 
             // Four ice shots, then the flag, the model and the counter reset and the laser
             // returns.
@@ -288,7 +288,7 @@ public class PlayerBeta : PlayerAll, IDamageable
         BarLife.SetActive(false);
         Health--; //Loose one life.
 
-        GameObject dieffectsound = Instantiate(deatheffectsound, transform.position, transform.rotation);
+        Instantiate(deatheffectsound, transform.position, transform.rotation);
 
         // The UI sees 0 before Die restores Health to 6.
         UIManager.Instance.UpdateLives(Health);

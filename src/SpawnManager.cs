@@ -251,15 +251,15 @@ public class SpawnManager : MonoBehaviour
 
             // Two arrows fire together, then the third 3 seconds later; SpawnArrow needs at least
             // three entries.
-            GameObject ArrowObject1 = Instantiate(Arrow, SpawnArrow[0].transform.position, Quaternion.identity);
+            Instantiate(Arrow, SpawnArrow[0].transform.position, Quaternion.identity);
 
 
 
-            GameObject ArrowObject2 = Instantiate(Arrow, SpawnArrow[1].transform.position, Quaternion.identity);
+            Instantiate(Arrow, SpawnArrow[1].transform.position, Quaternion.identity);
 
             yield return new WaitForSeconds(3);
 
-            GameObject ArrowObject3 = Instantiate(Arrow, SpawnArrow[2].transform.position, Quaternion.identity);
+            Instantiate(Arrow, SpawnArrow[2].transform.position, Quaternion.identity);
 
             yield return new WaitForSeconds(3);
 
@@ -295,13 +295,13 @@ public class SpawnManager : MonoBehaviour
             turretbeta = GameObject.Find("turret_Beta");
             if (turretbeta != null)
             {
-                GameObject LaserObject1 = Instantiate(objects[0], spawnPosition[0].transform.position, Quaternion.identity);
+                Instantiate(objects[0], spawnPosition[0].transform.position, Quaternion.identity);
 
                 // Two shots half a second apart make a one-second volley from the two muzzle
                 // points.
                 yield return new WaitForSeconds(.5f);
 
-                GameObject LaserObject2 = Instantiate(objects[0], spawnPosition[1].transform.position, Quaternion.identity);
+                Instantiate(objects[0], spawnPosition[1].transform.position, Quaternion.identity);
 
                 yield return new WaitForSeconds(.5f);
 
@@ -542,11 +542,11 @@ public class SpawnManager : MonoBehaviour
             turretbeta = GameObject.Find("turret_Beta");
             if (turretbeta != null)
             {
-                GameObject TrapObject3 = Instantiate(objects[3], spawnPosition[4].transform.position, Quaternion.identity);
+                Instantiate(objects[3], spawnPosition[4].transform.position, Quaternion.identity);
 
                 yield return new WaitForSeconds(.5f);
 
-                GameObject TrapObject4 = Instantiate(objects[3], spawnPosition[5].transform.position, Quaternion.identity);
+                Instantiate(objects[3], spawnPosition[5].transform.position, Quaternion.identity);
 
                 yield return new WaitForSeconds(.5f);
 
@@ -568,13 +568,13 @@ public class SpawnManager : MonoBehaviour
             turretalfa = GameObject.Find("turret_Alfa");
             if (turretalfa != null)
             {
-                GameObject TrapObject1 = Instantiate(objects[4], spawnPosition[6].transform.position, Quaternion.identity);
+                Instantiate(objects[4], spawnPosition[6].transform.position, Quaternion.identity);
 
                 yield return new WaitForSeconds(.5f);
 
 
 
-                GameObject TrapObject2 = Instantiate(objects[4], spawnPosition[7].transform.position, Quaternion.identity);
+                Instantiate(objects[4], spawnPosition[7].transform.position, Quaternion.identity);
 
                 yield return new WaitForSeconds(.5f);
 

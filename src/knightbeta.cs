@@ -147,7 +147,7 @@ public class knightbeta : Enemy, IDamageable
        
         // The effect spawns at a fixed height, like the gem drop.
         Vector3 position = new Vector3(transform.position.x, -6.5f, 0);
-        GameObject deathVFX = Instantiate(deathEffect, position, Quaternion.identity);
+        Instantiate(deathEffect, position, Quaternion.identity);
 
         Destroy(this.gameObject);
     }
