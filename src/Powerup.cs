@@ -29,8 +29,8 @@ public class Powerup : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            PlayerBeta _playerbeta4 = other.transform.GetComponent<PlayerBeta>();
-            if (_playerbeta4 != null)
+            PlayerBeta _playerbeta = other.transform.GetComponent<PlayerBeta>();
+            if (_playerbeta != null)
             {
                 // IDs 11 and 12 are mirrored: Beta triggers FireRoomAlfa on 11 and ignores 12,
                 // while Alfa triggers FireRoomBeta on 12 and ignores 11.
@@ -38,25 +38,25 @@ public class Powerup : MonoBehaviour
                 {
                 }else if (powerupID == 0)
                 {
-                    _playerbeta4.SpecialShotActiveB(); 
+                    _playerbeta.SpecialShotActiveB(); 
                     Destroy(this.gameObject);   
                 }else if (powerupID == 1)
                 {
-                    _playerbeta4.JumpBoostActiveBeta();
+                    _playerbeta.JumpBoostActiveBeta();
                     Destroy(this.gameObject);
                 }else if (powerupID == 2)
                 {
-                    _playerbeta4.ShieldsActiveBeta();
+                    _playerbeta.ShieldsActiveBeta();
                     //play shields sound
                     AudioSource.PlayClipAtPoint(_clip,transform.position);
                     Destroy(this.gameObject);
                 }else if (powerupID == 3)
                 {
-                    _playerbeta4.SniperActiveBeta();
+                    _playerbeta.SniperActiveBeta();
                     Destroy(this.gameObject);
                 }else if (powerupID == 4)
                 {
-                    _playerbeta4.RocketActiveBeta();
+                    _playerbeta.RocketActiveBeta();
                     Destroy(this.gameObject);
                 }else if (powerupID == 5)
                 {
@@ -100,16 +100,16 @@ public class Powerup : MonoBehaviour
                     Destroy(this.gameObject);
                 }else if (powerupID == 17)
                 {
-                    _playerbeta4.PowerIce();
+                    _playerbeta.PowerIce();
                     Destroy(this.gameObject);
                 }else if (powerupID == 18)  ///(18) HandGrenade
                 {
-                    _playerbeta4.HandGrenade();
+                    _playerbeta.HandGrenade();
                     Destroy(this.gameObject);
                 }else if (powerupID == 19)
                 {
                     // Same effect as 17, but the pickup stays and can be taken again.
-                    _playerbeta4.PowerIce();
+                    _playerbeta.PowerIce();
                 }else if (powerupID == 20)   ///Bombs Power Up (20)
                 {
                     _spawnmanager.BombsMap11();
@@ -153,9 +153,9 @@ public class Powerup : MonoBehaviour
             
         }else if (other.tag == "Player1")
         {
-            PlayerAlfa _playeralfa3 = other.transform.GetComponent<PlayerAlfa>();
+            PlayerAlfa _playeralfa = other.transform.GetComponent<PlayerAlfa>();
             {
-                if (_playeralfa3 != null)
+                if (_playeralfa != null)
                 {
                     // Mirrors the Beta chain except 9/10 (Alfa turrets), 11/12 (see above) and
                     // 23/25 (Ufo[1]).
@@ -164,25 +164,25 @@ public class Powerup : MonoBehaviour
                         case 11:
                             break;
                         case 0:
-                            _playeralfa3.SpecialShotActive(); 
+                            _playeralfa.SpecialShotActive(); 
                             Destroy(this.gameObject);
                             break;
                         case 1:
-                            _playeralfa3.JumpBoostActiveAlfa();
+                            _playeralfa.JumpBoostActiveAlfa();
                             Destroy(this.gameObject);
                             break;
                         case 2:
-                            _playeralfa3.ShieldsActiveAlfa();
+                            _playeralfa.ShieldsActiveAlfa();
                             //play shields sound
                             AudioSource.PlayClipAtPoint(_clip,transform.position);
                             Destroy(this.gameObject);
                             break;
                         case 3:
-                            _playeralfa3.SniperActiveAlfa();
+                            _playeralfa.SniperActiveAlfa();
                             Destroy(this.gameObject);
                             break;
                         case 4:
-                            _playeralfa3.RocketActiveAlfa();
+                            _playeralfa.RocketActiveAlfa();
                             Destroy(this.gameObject);
                             break;
                         case 5:
@@ -226,16 +226,16 @@ public class Powerup : MonoBehaviour
                             Destroy(this.gameObject);
                             break;
                         case 17:
-                            _playeralfa3.PowerIce();
+                            _playeralfa.PowerIce();
                             Destroy(this.gameObject);
                             break;
                         case 18:  ///HandGrenade
-                            _playeralfa3.HandGrenade();
+                            _playeralfa.HandGrenade();
                             Destroy(this.gameObject);
                             break;
                         case 19:
                             // Same effect as 17, but the pickup stays.
-                            _playeralfa3.PowerIce();
+                            _playeralfa.PowerIce();
                             break;
                         case 20:   ///Bombs Power Up (20)
                             _spawnmanager.BombsMap11();
