@@ -754,16 +754,16 @@ public class SpawnManager : MonoBehaviour
 
         // Find only returns active objects, so this detects which number is showing and swaps to
         // the other; if neither is active nothing changes.
-        GameObject playerbeta1 = GameObject.Find("Number1");
+        GameObject number1 = GameObject.Find("Number1");
 
-        GameObject playerbeta2 = GameObject.Find("Number2");
+        GameObject number2 = GameObject.Find("Number2");
 
-        if (playerbeta1 != null)
+        if (number1 != null)
         {
             NumberBeta1.SetActive(false);
             NumberBeta2.SetActive(true);
         }
-        else if (playerbeta2 != null)
+        else if (number2 != null)
         {
             NumberBeta2.SetActive(false);
             NumberBeta1.SetActive(true);
@@ -789,15 +789,15 @@ public class SpawnManager : MonoBehaviour
 
         
 
-        GameObject playeralfa1 = GameObject.Find("NumberAlfa1");
-        GameObject playeralfa2 = GameObject.Find("NumberAlfa2");
+        GameObject number1 = GameObject.Find("NumberAlfa1");
+        GameObject number2 = GameObject.Find("NumberAlfa2");
 
-        if (playeralfa1 != null)
+        if (number1 != null)
         {
             NumberAlfa1.SetActive(false);
             NumberAlfa2.SetActive(true);
         }
-        else if (playeralfa2 != null)
+        else if (number2 != null)
         {
             NumberAlfa2.SetActive(false);
             NumberAlfa1.SetActive(true);
