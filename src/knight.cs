@@ -49,8 +49,7 @@ public class knight : Enemy, IDamageable
             // value.
             Vector3 moneyorigin = new Vector3(transform.position.x, -5.94f, 0);
             GameObject money = Instantiate(moneyPrefab, moneyorigin, Quaternion.identity);
-            Money money2 = money.GetComponent<Money>();
-            money2.gems = gems;
+            money.GetComponent<Money>().gems = gems;
         }
     }
 
