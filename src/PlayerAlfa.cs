@@ -265,7 +265,7 @@ public class PlayerAlfa : PlayerAll, IDamageable
                 else
                 {
                     // While the boost lasts, jump speed is _jumpForce multiplied by
-                    // _jumpForceMultiplier. For example, 5 × 2 gives 10.
+                    // _jumpForceMultiplier. For example, 5 × 1.2 gives 6.
                     _rigid.velocity = new Vector2(_rigid.velocity.x, _jumpForce * _jumpForceMultiplier);
                 }
 

@@ -265,7 +265,7 @@ public class PlayerBeta : PlayerAll, IDamageable
             }
             else 
             {
-                // Boosted jump speed is _jumpForce × _jumpForceMultiplier, for example 5 × 2 = 10.
+                // Boosted jump speed is _jumpForce × _jumpForceMultiplier, for example 5 × 1.2 = 6.
                 _rigid.velocity = new Vector2(_rigid.velocity.x, _jumpForce * _jumpForceMultiplier);
             }
             StartCoroutine(ResetJumpRoutine());
