@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J13 effects and J15 the lone player and its weapon.</summary>
+/// <summary>Effects, and the lone player and its weapon.</summary>
 public class EffectTests
 {
     [Fact]

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
 
-/// <summary>J6–J9: patrolling and chasing enemies, arena hazards and contact damage, in the example's arena.</summary>
+/// <summary>Patrolling and chasing enemies, arena hazards and contact damage, in the example's arena.</summary>
 public class EnemyHazardTests
 {
     static Enemy Foe(Type type, float x = 24, float y = 1, string tag = "Dragon")
@@ -181,7 +181,7 @@ public class EnemyHazardTests
 
     static GameObject Thing(string tag, params Type[] scripts)
     {
-        GameObject prefab = SpawnVehicleTests.P(tag);
+        GameObject prefab = SpawnVehicleTests.TaggedPrefab(tag);
         prefab.AddComponent<Stamp>();
         foreach (Type type in scripts)
             Host.Set(prefab.AddComponent(type), "damageline", Arena.Make("Line", Vector3.zero, prefab.transform));
@@ -193,14 +193,14 @@ public class EnemyHazardTests
     {
         Arena arena = MatchTests.Fresh();
         var watched = new List<GameObject>();
-        GameObject W(string name, bool active = true, Transform parent = null)
+        GameObject Watched(string name, bool active = true, Transform parent = null)
         {
             GameObject o = Arena.Make(name, new Vector3(0, 40, 0), parent);
             o.SetActive(active);
             watched.Add(o);
             return o;
         }
-        Transform P(float x) => Arena.Make("Point", new Vector3(x, 20 + x, 0)).transform;
+        Transform Point(float x) => Arena.Make("Point", new Vector3(x, 20 + x, 0)).transform;
         T Manager<T>(bool turned = false) where T : MonoBehaviour
         {
             T manager = MenuTests.Scene<T>(typeof(T).Name);
@@ -209,43 +209,43 @@ public class EnemyHazardTests
             return manager;
         }
 
-        W("MoneyTrap");
-        W("MoneyTrap2");
+        Watched("MoneyTrap");
+        Watched("MoneyTrap2");
         Manager<SM_2>();
         SM_4S sm4 = Manager<SM_4S>(true);
-        sm4.turret = W("Turret", false);
+        sm4.turret = Watched("Turret", false);
         sm4.grenade = Thing("TurretGrenade");
-        sm4.spawn = new[] { P(1), P(2) };
+        sm4.spawn = new[] { Point(1), Point(2) };
         sm4.thrust = 300;
-        sm4.Wall = new[] { W("Wall"), W("Wall2") };
-        Manager<SM_5S>().Mine = W("Mine", false);
+        sm4.Wall = new[] { Watched("Wall"), Watched("Wall2") };
+        Manager<SM_5S>().Mine = Watched("Mine", false);
         SM_6S sm6 = Manager<SM_6S>(true);
         sm6._BilliardBall = Enumerable.Repeat(Thing("Ball", typeof(Billiard_Ball)), 6).ToArray();
-        sm6.Boost = new[] { W("Boost", false), W("Boost2", false) };
-        sm6._positionBilliardBall = new[] { P(3), P(4) };
-        Manager<SM_7S>().Buttons = W("Buttons");
+        sm6.Boost = new[] { Watched("Boost", false), Watched("Boost2", false) };
+        sm6._positionBilliardBall = new[] { Point(3), Point(4) };
+        Manager<SM_7S>().Buttons = Watched("Buttons");
         arena.Spawn.Arrow = Thing("Arrow");
-        arena.Spawn.SpawnArrow = new[] { P(5).gameObject };
+        arena.Spawn.SpawnArrow = new[] { Point(5).gameObject };
         Manager<SM_14>();
         ManagePortals portals = Manager<ManagePortals>(true);
-        portals.spawnposition = new[] { P(6).gameObject, P(7).gameObject, P(8).gameObject, P(9).gameObject };
+        portals.spawnposition = new[] { Point(6).gameObject, Point(7).gameObject, Point(8).gameObject, Point(9).gameObject };
         portals.powerupIce = Thing("Ice");
         portals.atomball = Thing("Atom", typeof(AtomBall));
-        portals.blueportal = W("BluePortal", false);
-        portals.yellowportal = new[] { W("YellowPortal", false), W("YellowPortal2", false) };
+        portals.blueportal = Watched("BluePortal", false);
+        portals.yellowportal = new[] { Watched("YellowPortal", false), Watched("YellowPortal2", false) };
         Spawn_BilliardBall billiards = Manager<Spawn_BilliardBall>();
         billiards._BilliardBall = Enumerable.Repeat(Thing("BallS", typeof(Billiard_Ball)), 6).ToArray();
-        billiards._positionBilliardBall = P(10);
-        Manager<GroundSky>().damageline = W("GroundLine");
-        Manager<StaticDamageChanging>().damageline = W("ChangingLine");
+        billiards._positionBilliardBall = Point(10);
+        Manager<GroundSky>().damageline = Watched("GroundLine");
+        Manager<StaticDamageChanging>().damageline = Watched("ChangingLine");
         TrapUfo ufo = Manager<TrapUfo>();
-        ufo.damageline = W("UfoLine", true, ufo.transform);
+        ufo.damageline = Watched("UfoLine", true, ufo.transform);
         watched.Add(ufo.gameObject);
         AtomBall atom = Manager<AtomBall>();
-        atom.damageline = W("AtomLine", true, atom.transform);
+        atom.damageline = Watched("AtomLine", true, atom.transform);
         watched.Add(atom.gameObject);
         Billiard_Ball ball = Manager<Billiard_Ball>();
-        ball.damageline = W("BallLine", true, ball.transform);
+        ball.damageline = Watched("BallLine", true, ball.transform);
         watched.Add(ball.gameObject);
 
         Stamp.log.Clear();
@@ -348,11 +348,11 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
         Arena arena = MatchTests.Fresh();
         Put<Increase_Exp>(0, 30);
         arena.Alfa.SniperActiveAlfa();
-        Put<StaticDamage>(4, 1).impactEffect = SpawnVehicleTests.P("Impact");
+        Put<StaticDamage>(4, 1).impactEffect = SpawnVehicleTests.TaggedPrefab("Impact");
         ExplosiveMine mine = Put<ExplosiveMine>(-4, 1);
-        mine.explosionEffect = SpawnVehicleTests.P("MineBoom");
+        mine.explosionEffect = SpawnVehicleTests.TaggedPrefab("MineBoom");
         CannonBall ballPrefab = Arena.Shot<CannonBall>("CannonBall", null);
-        ballPrefab.explosionEffect = SpawnVehicleTests.P("CannonBoom");
+        ballPrefab.explosionEffect = SpawnVehicleTests.TaggedPrefab("CannonBoom");
         Cannon cannon = Put<Cannon>(4, 1);
         (cannon.CannonBomb, cannon.thrust, cannon.spawn) = (ballPrefab.gameObject, 300, Arena.Make("Muzzle", new Vector3(6, 12, 0)).transform);
         TrapUfo cannonTarget = Dummy(9, 12);
@@ -360,7 +360,7 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
         cannon2.transform.Rotate(0, 180, 0);
         (cannon2.CannonBomb, cannon2.thrust, cannon2.shop) = (ballPrefab.gameObject, 300, GameObject.Find("shop").transform);
         cannon2.spawn = Arena.Make("Muzzle2", new Vector3(-20, 14, 0)).transform;
-        GameObject grenadeBoom = SpawnVehicleTests.P("GrenadeBoom");
+        GameObject grenadeBoom = SpawnVehicleTests.TaggedPrefab("GrenadeBoom");
         Grenade Nade(float x, float y)
         {
             Grenade g = Put<Grenade>(x, y);
@@ -369,7 +369,7 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
         }
         Grenade onAlfa = Nade(-4, 1), fused = Nade(20, 16), shot = Nade(-16, 18);
         BulletElectrik electrik = Fly<BulletElectrik>(-20, 18);
-        GameObject spark = SpawnVehicleTests.P("Spark");
+        GameObject spark = SpawnVehicleTests.TaggedPrefab("Spark");
         Host.Set(electrik, "_impact", spark);
         DifferentDamages dd0 = Fly<DifferentDamages>(-20, 20);
         TrapUfo dd0Target = Dummy(-16, 20), dd1Target = Dummy(0, 22), dd2Target = Dummy(5, 24);
@@ -430,15 +430,15 @@ YellowPortal2 23 46", string.Join("\n", Stamp.log.OrderBy(p => p.Key, StringComp
             arena.Alfa.Damage();
             arena.Beta.Damage();
         }
-        Put<ExplosiveMine>(-4, 1).explosionEffect = SpawnVehicleTests.P("Boom");
-        Put<CannonBall>(4, 1).explosionEffect = SpawnVehicleTests.P("Boom");
+        Put<ExplosiveMine>(-4, 1).explosionEffect = SpawnVehicleTests.TaggedPrefab("Boom");
+        Put<CannonBall>(4, 1).explosionEffect = SpawnVehicleTests.TaggedPrefab("Boom");
         // A ball that hits an enemy on its last life kills it once: one effect and one drop each.
         foreach (var (type, x) in new[] { (typeof(knight), 24), (typeof(Dragon), -16) })
         {
             Enemy foe = Foe(type, x);
             Host.Set(foe, "health", 1);
             (foe.moneyPrefab.tag, Host.Get<GameObject>(foe, "deathEffect").tag) = ("Loot", "Burst");
-            Put<CannonBall>(x, 1, true).explosionEffect = SpawnVehicleTests.P("Boom");
+            Put<CannonBall>(x, 1, true).explosionEffect = SpawnVehicleTests.TaggedPrefab("Boom");
         }
         Host.Run(0.1f);
         Assert.Equal(6, arena.Alfa.Health);

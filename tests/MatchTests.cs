@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1: the match, through the example's arena.</summary>
+/// <summary>The match, through the example's arena.</summary>
 public class MatchTests
 {
     internal static Arena Fresh(bool fourPlayers = false)

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J10–J12: main menu and ads, map menus, pause and scene changes.</summary>
+/// <summary>Main menu and ads, map menus, pause and scene changes.</summary>
 public class MenuTests
 {
     internal static string Logged(Action action)

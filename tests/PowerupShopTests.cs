@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>J2: power-ups on players; J4: coins and shops. Pickups and coins are placed on a player.</summary>
+/// <summary>Power-ups on players, coins and shops. Pickups and coins are placed on a player.</summary>
 public class PowerupShopTests
 {
     static GameObject Drop(GameObject prefab, PlayerAll on)

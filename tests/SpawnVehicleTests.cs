@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J3 (the spawn manager's drops, pickups, buttons and portals) and J5 (the ships).</summary>
+/// <summary>The spawn manager's drops, pickups, buttons and portals, and the ships.</summary>
 public class SpawnVehicleTests
 {
     Arena arena;
@@ -15,7 +15,7 @@ public class SpawnVehicleTests
     internal static int Count(string tag) => Tags(tag).Length;
 
     /// <summary>A prefab with a body and no gravity, tagged with its name.</summary>
-    internal static GameObject P(string tag)
+    internal static GameObject TaggedPrefab(string tag)
     {
         GameObject o = Host.Prefab(tag, typeof(Rigidbody2D));
         o.tag = tag;
@@ -76,28 +76,28 @@ public class SpawnVehicleTests
             drop.tag = "Drop";
         foreach (string f in "flames flames2 bombButton bombButtonAlfa _TrapsUfo JoystikXbeta IcebuttonXbeta ElektrikbuttonXbeta JoystikXalfa IceButtonXalfa ElektrikbuttonXalfa".Split())
             Host.Set(sm, f, Arena.Hidden(f));
-        sm._bomb = P("Bomb");
-        sm.Arrow = P("Arrow");
+        sm._bomb = TaggedPrefab("Bomb");
+        sm.Arrow = TaggedPrefab("Arrow");
         sm.button2bomb = Spot("BUTTON2bomb");
         sm.button2bomb.AddComponent<ButtonTwoBomb>();
         sm.button2bombB = Pad(6);
         sm.SpawnArrow = Points(3, 15);
         sm.spawnPosition = Points(8, 20);
         sm.Turrets = new[] { "turret_Beta", "turret_Alfa", "turret_BetaB", "turret_AlfaB" }.Select(n => Arena.Hidden(n)).ToArray();
-        sm.objects = new[] { P("O0"), Arena.Make("O1", new Vector3(0, -10, 0)), Arena.Make("O2", new Vector3(2, -10, 0)), P("O3"), P("O4") };
+        sm.objects = new[] { TaggedPrefab("O0"), Arena.Make("O1", new Vector3(0, -10, 0)), Arena.Make("O2", new Vector3(2, -10, 0)), TaggedPrefab("O3"), TaggedPrefab("O4") };
         sm.objects[1].tag = "O1";
         sm.objects[2].tag = "O2";
         sm.joystick = new[] { Arena.Make("Joystick", Vector3.zero), Arena.Hidden("JoystickUfo"), Arena.Make("Joystick1", Vector3.zero), Arena.Hidden("JoystickUfo1") };
 
         sm4 = sm.gameObject.AddComponent<SM_4S>();
         sm4.turret = Arena.Hidden("Turret4S");
-        sm4.grenade = P("Grenade");
-        sm4.misle = P("Misle");
+        sm4.grenade = TaggedPrefab("Grenade");
+        sm4.misle = TaggedPrefab("Misle");
         sm4.spawn = sm.spawnPosition.Select(o => o.transform).ToArray();
         sm4.Wall = new[] { Arena.Make("Wall", Vector3.zero), Arena.Make("Wall", Vector3.zero) };
 
-        GameObject[] lasers = { P("LaserL"), P("LaserR") };
-        GameObject ice = P("Ice");
+        GameObject[] lasers = { TaggedPrefab("LaserL"), TaggedPrefab("LaserR") };
+        GameObject ice = TaggedPrefab("Ice");
         ships = new[]
         {
             Ship<SpaceShip>("1", "UfoBeta", arena.Beta, 0, ("joystickUfo", sm.joystick[1]), ("bombButton", sm.bombButton), ("specialshot", lasers)),
@@ -360,7 +360,7 @@ public class SpawnVehicleTests
         Scene();
         GameObject zone = Arena.Make("UfoDamage", new Vector3(0, 1, 0));
         Arena.Box(zone, 40, 4);
-        zone.AddComponent<StaticDamagexUfo>().impactEffect = P("Impact");
+        zone.AddComponent<StaticDamagexUfo>().impactEffect = TaggedPrefab("Impact");
         for (int i = 0; i < 4; i++)
         {
             ships[i].transform.position = new Vector3(i * 2 - 12, 1, 0);
