@@ -49,7 +49,7 @@ public class Dragon : Enemy, IDamageable
             isHit = false;
             return;
         }
-        if (player.Health < 1)
+        if (playeralfa.Health < 1)
         {
             anim.SetBool("InCombat",false);
             isHit = false;

@@ -20,7 +20,7 @@ public abstract class Enemy : MonoBehaviour
     protected Animator anim;
     public SpriteRenderer sprite;
     protected bool isHit;
-    protected PlayerAlfa player;
+    protected PlayerAlfa playeralfa;
     protected PlayerBeta playerbeta;
     public GameObject[] gos;
     public GameObject[] gost;
@@ -35,7 +35,7 @@ public abstract class Enemy : MonoBehaviour
     public virtual void Init() {
         anim = GetComponentInChildren<Animator>();
         sprite = GetComponentInChildren<SpriteRenderer>();
-        player = GameObject.FindGameObjectWithTag("Player1").GetComponent<PlayerAlfa>();
+        playeralfa = GameObject.FindGameObjectWithTag("Player1").GetComponent<PlayerAlfa>();
         playerbeta = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerBeta>();
         gos = GameObject.FindGameObjectsWithTag("Player");
         gost = GameObject.FindGameObjectsWithTag("Player1");
@@ -94,7 +94,7 @@ public abstract class Enemy : MonoBehaviour
             return;
         }
 
-        if (player.Health < 1) {
+        if (playeralfa.Health < 1) {
             anim.SetBool("InCombat", false);
             isHit = false;
             return;

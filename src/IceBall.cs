@@ -10,7 +10,7 @@ public class IceBall : MonoBehaviour
     [SerializeField]
     private Rigidbody2D rb;
 
-    private PlayerAlfa player;
+    private PlayerAlfa playeralfa;
     private PlayerBeta playerbeta;
     private SpaceShip spaceship;
     private SpaceShipAlfa spaceshipalfa;
@@ -38,9 +38,9 @@ public class IceBall : MonoBehaviour
             Destroy(this.gameObject);
         }
         else if (other.tag == "Player1") {
-            player = GameObject.Find("PlayerAlfa").GetComponent<PlayerAlfa>();
-            player.IceBallEffect();
-            player.Damage();
+            playeralfa = GameObject.Find("PlayerAlfa").GetComponent<PlayerAlfa>();
+            playeralfa.IceBallEffect();
+            playeralfa.Damage();
             Destroy(this.gameObject);
         }
         else if (other.tag == "UfoBeta"){

@@ -62,7 +62,7 @@ public class knightbeta : Enemy, IDamageable
 
         // If either player has no health left, the knight goes idle and skips the facing logic
         // below.
-        if (player.Health < 1)
+        if (playeralfa.Health < 1)
         {
             //Set the knight to idle
             anim.SetBool("InCombat", false);
