@@ -151,12 +151,12 @@ public class PlayerAlfa : PlayerAll, IDamageable
         {
             // Spawned with no rotation; the throw direction comes only from the force along
             // transform.right, which flips with facing.
-            GameObject hand = Instantiate(handgrenadePrefab, firePoint.position, Quaternion.identity);
+            GameObject grenade = Instantiate(handgrenadePrefab, firePoint.position, Quaternion.identity);
 
-            Rigidbody2D hands = hand.GetComponent<Rigidbody2D>();
+            Rigidbody2D body = grenade.GetComponent<Rigidbody2D>();
 
 
-            hands.AddForce(transform.right * thrust_handgrenade);
+            body.AddForce(transform.right * thrust_handgrenade);
 
             // Six throws, then back to the laser, the same pattern as the ice counter.
             handbombvalue++;

@@ -164,12 +164,12 @@ public class PlayerBeta : PlayerAll, IDamageable
         {
             // No spawn rotation; direction comes from the force along transform.right, which
             // follows facing.
-            GameObject hand = Instantiate(handgrenadePrefab, firePoint.position, Quaternion.identity);
+            GameObject grenade = Instantiate(handgrenadePrefab, firePoint.position, Quaternion.identity);
 
-            Rigidbody2D hands = hand.GetComponent<Rigidbody2D>();
+            Rigidbody2D body = grenade.GetComponent<Rigidbody2D>();
 
 
-            hands.AddForce(transform.right * thrust_handgrenade);
+            body.AddForce(transform.right * thrust_handgrenade);
 
             handbombvalue++;
             // Six throws before the laser comes back.
