@@ -93,7 +93,7 @@ public class SpawnManager : MonoBehaviour
         StartCoroutine(SpawnSpecialShotRoutine());
 
         //money
-        StartCoroutine(SpawnMoney1Routine());
+        StartCoroutine(SpawnMoneyRoutine());
 
         spawnbeta = GameObject.Find("Spawn__Beta").GetComponent<Transform>();
         spawnalfa = GameObject.Find("Spawn__Alfa").GetComponent<Transform>();
@@ -124,7 +124,7 @@ public class SpawnManager : MonoBehaviour
         }
     }
 
-    IEnumerator SpawnMoney1Routine()
+    IEnumerator SpawnMoneyRoutine()
     {
         while (true)
         {
