@@ -79,7 +79,7 @@ namespace UnityEngine
             Vector2 end = origin + direction.normalized * distance;
             Vector2 min = new Vector2(Math.Min(origin.x, end.x), Math.Min(origin.y, end.y)) - size / 2;
             Vector2 max = new Vector2(Math.Max(origin.x, end.x), Math.Max(origin.y, end.y)) + size / 2;
-            var swept = new Bounds((Vector3)((min + max) / 2), (Vector3)(max - min));
+            var swept = new Bounds((min + max) / 2, max - min);
             Collider2D hit = Colliders()
                 .Where(c => !c.isTrigger && (layerMask & (1 << c.gameObject.layer)) != 0 && c.Overlaps(swept))
                 .OrderBy(c => Vector2.Distance(origin, c.bounds.center))
